@@ -23,15 +23,19 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memset(void* pDest, int iValue, uint dwCount);
 
-	[DllImport("", CallingConvention = CallingConvention.Winapi, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam);
+	internal static unsafe int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam)
+	{
+		int num = User32.SendMessageW((void*)hWnd, Msg, wParam, lParam);
+		return num;
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.Winapi, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int IsWindow(HWND__* hWnd);
+	internal static unsafe int IsWindow(HWND__* hWnd)
+	{
+		int num = User32.IsWindow((void*)hWnd);
+		return num;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -295,10 +299,12 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool OpenCertDatabase(void* pvContext, TLSStore* pStore, TCertDatabaseRec* pDatabase);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern TLSReg* GetTLSReg(TLSOwner* pLSOwner);
+	internal unsafe static TLSReg* GetTLSReg(TLSOwner* pLSOwner)
+	{
+		TLSReg* result = (TLSReg*)LSCore.GetTLSReg((void*)pLSOwner);
+		return result;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -323,16 +329,20 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool OwnerShowError(TLSOwner* pLSOwner, HWND__* hWnd, sbyte* pText, sbyte* pTitle, sbyte* pDetails);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern uint ReleaseTLSReg(TLSReg* pLSReg);
+	internal unsafe static uint ReleaseTLSReg(TLSReg* pLSReg)
+	{
+		uint result = LSCore.ReleaseTLSReg((void*)pLSReg);
+		return result;
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool LSRegSetValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegPath, sbyte* pRegName, byte* pData, uint dwType, uint dwSize, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags);
+	internal static unsafe bool LSRegSetValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegPath, sbyte* pRegName, byte* pData, uint dwType, uint dwSize, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
+	{
+		bool result = LSCore.LSRegSetValue((void*)pLSReg, (void*)hKey, pRegPath, pRegName, pData, dwType, dwSize, bFlag, dwFlags);
+		return result;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -340,17 +350,21 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool LSRegGetValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegPath, sbyte* pRegName, byte* pData, uint dwType, uint dwSize, uint* pdwSize, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool LSRegDeleteKey(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags);
+	internal static unsafe bool LSRegDeleteKey(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
+	{
+		bool result = LSCore.LSRegDeleteKey((void*)pLSReg, (void*)hKey, pRegKey, bFlag, dwFlags);
+		return result;
+	}
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool LSRegDeleteValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, sbyte* pRegVal, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags);
+	internal static unsafe bool LSRegDeleteValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, sbyte* pRegVal, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
+	{
+		bool result = LSCore.LSRegDeleteValue((void*)pLSReg, (void*)hKey, pRegKey, pRegVal, bFlag, dwFlags);
+		return result;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -847,11 +861,13 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static extern unsafe bool OwnerWaitForProcess(TLSOwner* pLSOwner, void* hProcess, bool* pbResult, [MarshalAs(UnmanagedType.U1)] bool bFlag);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool ProcessMessages(HWND__* hWnd, uint dwMsgFilterMin, uint dwMsgFilterMax);
+	internal static unsafe bool ProcessMessages(HWND__* hWnd, uint dwMsgFilterMin, uint dwMsgFilterMax)
+	{
+		bool result = LSCore.ProcessMessages((void*)hWnd, dwMsgFilterMin, dwMsgFilterMax);
+		return result;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -933,10 +949,12 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ChangeServiceConfig2A(SC_HANDLE__* hService, uint dwInfoLevel, void* lpInfo);
 
-	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void* CreateNamedPipeA(sbyte* lpName, uint dwOpenMode, uint dwPipeMode, uint nMaxInstances, uint nOutBufferSize, uint nInBufferSize, uint nDefaultTimeOut, _SECURITY_ATTRIBUTES* lpSecurityAttributes);
+	internal unsafe static void* CreateNamedPipeA(sbyte* lpName, uint dwOpenMode, uint dwPipeMode, uint nMaxInstances, uint nOutBufferSize, uint nInBufferSize, uint nDefaultTimeOut, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
+	{
+		void* result = Kernel32.CreateNamedPipeA(lpName, dwOpenMode, dwPipeMode, nMaxInstances, nOutBufferSize, nInBufferSize, nDefaultTimeOut, (void*)lpSecurityAttributes);
+		return result;
+	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
