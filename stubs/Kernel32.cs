@@ -1,6 +1,5 @@
 // Stand-in for kernel32's CreateNamedPipeA: the pipe is a System.IO.Pipes server stream, and its handle a GCHandle to it.
 using System;
-using System.IO;
 using System.IO.Pipes;
 using System.Runtime.InteropServices;
 
@@ -24,7 +23,7 @@ public static class Kernel32
 			NamedPipeServerStream pPipe = new NamedPipeServerStream(sName.Substring(sPipePrefix.Length), (PipeDirection)(dwOpenMode & 3), iMaxInstances, PipeTransmissionMode.Byte, PipeOptions.None, (int)nInBufferSize, (int)nOutBufferSize);
 			return (void*)GCHandle.ToIntPtr(GCHandle.Alloc(pPipe));
 		}
-		catch (IOException)
+		catch (Exception)
 		{
 			return INVALID_HANDLE_VALUE;
 		}

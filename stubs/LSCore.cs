@@ -1,5 +1,6 @@
 // Stand-in for the LogonSSO core library's functions that Module1 calls: the message pump and the registry object.
 // The registry object is a reference count; the registry it edits is the runtime's own (Mono keeps it in files).
+using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -30,7 +31,7 @@ public static class LSCore
 		int iCount = --*(int*)pLSReg;
 		if (iCount == 0)
 		{
-			Marshal.FreeHGlobal((System.IntPtr)pLSReg);
+			Marshal.FreeHGlobal((IntPtr)pLSReg);
 		}
 		return (uint)iCount;
 	}
