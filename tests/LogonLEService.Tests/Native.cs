@@ -8,12 +8,7 @@ internal static unsafe class Native
 	// A record filled with 0xAA, so that every field Module1 leaves alone shows.
 	internal static void* Record(uint dwSize)
 	{
-		byte* pRecord = (byte*)LowMemory.Alloc(dwSize);
-		for (uint i = 0; i < dwSize; i++)
-		{
-			pRecord[i] = 0xAA;
-		}
-		return pRecord;
+		return Module1.memset(LowMemory.Alloc(dwSize), 0xAA, dwSize);
 	}
 
 	internal static sbyte* Text(string sText)
