@@ -43,10 +43,17 @@ public static class LSCore
 		{
 			return false;
 		}
-		using (RegistryKey pHive = OpenHive(hKey))
-		using (RegistryKey pKey = pHive.CreateSubKey(new string(pRegPath)))
+		try
 		{
-			pKey.SetValue(new string(pRegName), new string((sbyte*)pData), RegistryValueKind.String);
+			using (RegistryKey pHive = OpenHive(hKey))
+			using (RegistryKey pKey = pHive.CreateSubKey(new string(pRegPath)))
+			{
+				pKey.SetValue(new string(pRegName), new string((sbyte*)pData), RegistryValueKind.String);
+			}
+		}
+		catch (Exception)
+		{
+			return false;
 		}
 		return true;
 	}
@@ -54,14 +61,21 @@ public static class LSCore
 	public static unsafe bool LSRegDeleteValue(void* pLSReg, void* hKey, sbyte* pRegKey, sbyte* pRegVal, bool bFlag, uint dwFlags)
 	{
 		string sName = new string(pRegVal);
-		using (RegistryKey pHive = OpenHive(hKey))
-		using (RegistryKey pKey = pHive.OpenSubKey(new string(pRegKey), true))
+		try
 		{
-			if (pKey == null || pKey.GetValue(sName) == null)
+			using (RegistryKey pHive = OpenHive(hKey))
+			using (RegistryKey pKey = pHive.OpenSubKey(new string(pRegKey), true))
 			{
-				return false;
+				if (pKey == null || pKey.GetValue(sName) == null)
+				{
+					return false;
+				}
+				pKey.DeleteValue(sName);
 			}
-			pKey.DeleteValue(sName);
+		}
+		catch (Exception)
+		{
+			return false;
 		}
 		return true;
 	}
@@ -69,16 +83,23 @@ public static class LSCore
 	public static unsafe bool LSRegDeleteKey(void* pLSReg, void* hKey, sbyte* pRegKey, bool bFlag, uint dwFlags)
 	{
 		string sKey = new string(pRegKey);
-		using (RegistryKey pHive = OpenHive(hKey))
+		try
 		{
-			using (RegistryKey pKey = pHive.OpenSubKey(sKey))
+			using (RegistryKey pHive = OpenHive(hKey))
 			{
-				if (pKey == null)
+				using (RegistryKey pKey = pHive.OpenSubKey(sKey))
 				{
-					return false;
+					if (pKey == null)
+					{
+						return false;
+					}
 				}
+				pHive.DeleteSubKeyTree(sKey);
 			}
-			pHive.DeleteSubKeyTree(sKey);
+		}
+		catch (Exception)
+		{
+			return false;
 		}
 		return true;
 	}

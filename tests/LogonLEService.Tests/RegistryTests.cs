@@ -45,4 +45,14 @@ public unsafe class RegistryTests
 		Assert.Equal("v", Registry.CurrentUser.OpenSubKey(sPath).GetValue("n"));
 		Registry.CurrentUser.DeleteSubKeyTree(sPath);
 	}
+
+	[Fact]
+	public void AKeyTheRegistryRefusesGivesFalse()
+	{
+		TLSOwner* pLSOwner = (TLSOwner*)Record(40);
+		string sLongPath = sPath + "\\" + new string('k', 256);
+		Assert.False(Module1.DoSetRegKey(pLSOwner, HKEY_CURRENT_USER, Text("v"), Text(sLongPath), Text("n")));
+		Assert.False(Module1.DoRmvRegVal(pLSOwner, HKEY_CURRENT_USER, Text(sLongPath), Text("n")));
+		Assert.False(Module1.DoRmvRegKey(pLSOwner, HKEY_CURRENT_USER, Text(sLongPath)));
+	}
 }
