@@ -26,15 +26,13 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe int SendMessageW(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		int num = User32.SendMessageW((void*)hWnd, Msg, wParam, lParam);
-		return num;
+		return User32.SendMessageW(hWnd, Msg, wParam, lParam);
 	}
 
 	[SuppressUnmanagedCodeSecurity]
 	internal static unsafe int IsWindow(HWND__* hWnd)
 	{
-		int num = User32.IsWindow((void*)hWnd);
-		return num;
+		return User32.IsWindow(hWnd);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
@@ -302,8 +300,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static TLSReg* GetTLSReg(TLSOwner* pLSOwner)
 	{
-		TLSReg* result = (TLSReg*)LSCore.GetTLSReg((void*)pLSOwner);
-		return result;
+		return (TLSReg*)LSCore.GetTLSReg(pLSOwner);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
@@ -332,16 +329,14 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static uint ReleaseTLSReg(TLSReg* pLSReg)
 	{
-		uint result = LSCore.ReleaseTLSReg((void*)pLSReg);
-		return result;
+		return LSCore.ReleaseTLSReg(pLSReg);
 	}
 
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool LSRegSetValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegPath, sbyte* pRegName, byte* pData, uint dwType, uint dwSize, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
 	{
-		bool result = LSCore.LSRegSetValue((void*)pLSReg, (void*)hKey, pRegPath, pRegName, pData, dwType, dwSize, bFlag, dwFlags);
-		return result;
+		return LSCore.LSRegSetValue(pLSReg, hKey, pRegPath, pRegName, pData, dwType, dwSize, bFlag, dwFlags);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
@@ -354,16 +349,14 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool LSRegDeleteKey(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
 	{
-		bool result = LSCore.LSRegDeleteKey((void*)pLSReg, (void*)hKey, pRegKey, bFlag, dwFlags);
-		return result;
+		return LSCore.LSRegDeleteKey(pLSReg, hKey, pRegKey, bFlag, dwFlags);
 	}
 
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool LSRegDeleteValue(TLSReg* pLSReg, HKEY__* hKey, sbyte* pRegKey, sbyte* pRegVal, [MarshalAs(UnmanagedType.U1)] bool bFlag, uint dwFlags)
 	{
-		bool result = LSCore.LSRegDeleteValue((void*)pLSReg, (void*)hKey, pRegKey, pRegVal, bFlag, dwFlags);
-		return result;
+		return LSCore.LSRegDeleteValue(pLSReg, hKey, pRegKey, pRegVal, bFlag, dwFlags);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
@@ -865,8 +858,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool ProcessMessages(HWND__* hWnd, uint dwMsgFilterMin, uint dwMsgFilterMax)
 	{
-		bool result = LSCore.ProcessMessages((void*)hWnd, dwMsgFilterMin, dwMsgFilterMax);
-		return result;
+		return LSCore.ProcessMessages(hWnd, dwMsgFilterMin, dwMsgFilterMax);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
@@ -952,8 +944,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	internal unsafe static void* CreateNamedPipeA(sbyte* lpName, uint dwOpenMode, uint dwPipeMode, uint nMaxInstances, uint nOutBufferSize, uint nInBufferSize, uint nDefaultTimeOut, _SECURITY_ATTRIBUTES* lpSecurityAttributes)
 	{
-		void* result = Kernel32.CreateNamedPipeA(lpName, dwOpenMode, dwPipeMode, nMaxInstances, nOutBufferSize, nInBufferSize, nDefaultTimeOut, (void*)lpSecurityAttributes);
-		return result;
+		return Kernel32.CreateNamedPipeA(lpName, dwOpenMode, dwPipeMode, nMaxInstances, nOutBufferSize, nInBufferSize, nDefaultTimeOut, lpSecurityAttributes);
 	}
 
 	[DllImport("", CallingConvention = CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
@@ -1030,8 +1021,7 @@ internal partial class Module1
 
 	internal static unsafe int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
 	{
-		int num = Module1.SendMessageW(hWnd, Msg, wParam, lParam);
-		return num;
+		return Module1.SendMessageW(hWnd, Msg, wParam, lParam);
 	}
 
 	internal unsafe static TLSUpdateData* InitUpdateData(TLSUpdateData* pThis)
@@ -1379,8 +1369,7 @@ internal partial class Module1
 		{
 			hWNDP = (HWND__*)(*((int*)pLSOwner + 9));
 		}
-		HWND__* result = hWNDP;
-		return result;
+		return hWNDP;
 	}
 
 	internal unsafe static TLSFilAttr* InitFilAttr(TLSFilAttr* pThis)
@@ -1436,7 +1425,7 @@ internal partial class Module1
 		Module1.memset((void*)((int)pThis + 4), 0, 257u);
 		if (pBuffer != null)
 		{
-			Module1.memcpy((void*)((int)pThis + 4), (void*)pBuffer, (uint)(*(int*)((int)pThis + 264)));
+			Module1.memcpy((void*)((int)pThis + 4), pBuffer, (uint)(*(int*)((int)pThis + 264)));
 		}
 		return pThis;
 	}
@@ -1567,7 +1556,7 @@ internal partial class Module1
 		*(bool*)((int)pThis + 1043) = bUseRestCryptP;
 		if (pLSDriveImageP != null)
 		{
-			Module1.memcpy((void*)((int)pThis + 4), (void*)pLSDriveImageP, 1036u);
+			Module1.memcpy((void*)((int)pThis + 4), pLSDriveImageP, 1036u);
 		}
 		if (pvDeviceKeyP != null)
 		{
@@ -1585,8 +1574,7 @@ internal partial class Module1
 	internal unsafe static uint AddRefSerThread(TSerThread* pThis)
 	{
 		*(int*)((int)pThis) = *(int*)((int)pThis) + 1;
-		uint result = (uint)(*(int*)((int)pThis));
-		return result;
+		return (uint)(*(int*)((int)pThis));
 	}
 
 	internal unsafe static TSerThread* InitSerThread(TSerThread* pThis)
@@ -1630,35 +1618,29 @@ internal partial class Module1
 	{
 		bool flag = true;
 		void* result = null;
-		sbyte* pPipeName2;
 		if (pPipeName != null)
 		{
 			flag = true;
-			pPipeName2 = pPipeName;
 		}
 		else
 		{
 			flag = false;
-			pPipeName2 = null;
 		}
 		if (flag)
 		{
-			result = Module1.CreateNamedPipeA(pPipeName2, 3u, 0u, 255u, 16376u, 16376u, 0u, pSec);
+			result = Module1.CreateNamedPipeA(pPipeName, 3u, 0u, 255u, 16376u, 16376u, 0u, pSec);
 		}
-		void* result2 = result;
-		return result2;
+		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoRmvRegKey(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegKey)
 	{
 		bool flag = true;
-		HKEY__* hKeyu = null;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegKey != null && *pRegKey != 0)
 		{
 			flag = true;
-			hKeyu = hKey;
 		}
 		else
 		{
@@ -1678,26 +1660,23 @@ internal partial class Module1
 		}
 		if (flag)
 		{
-			flag = Module1.LSRegDeleteKey(pLSReg, hKeyu, pRegKey, false, 0u);
+			flag = Module1.LSRegDeleteKey(pLSReg, hKey, pRegKey, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		bool result = flag;
-		return result;
+		return flag;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoRmvRegVal(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegKey, sbyte* pRegVal)
 	{
 		bool flag = true;
-		HKEY__* hKeyu = null;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegKey != null && pRegVal != null && *pRegKey != 0)
 		{
 			flag = true;
-			hKeyu = hKey;
 		}
 		else
 		{
@@ -1717,30 +1696,23 @@ internal partial class Module1
 		}
 		if (flag)
 		{
-			flag = Module1.LSRegDeleteValue(pLSReg, hKeyu, pRegKey, pRegVal, false, 0u);
+			flag = Module1.LSRegDeleteValue(pLSReg, hKey, pRegKey, pRegVal, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		bool result = flag;
-		return result;
+		return flag;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoSetRegKey(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegVal, sbyte* pRegPath, sbyte* pRegKey)
 	{
 		bool flag = true;
-		HKEY__* hKeyu = null;
-		sbyte* pRegKeyu = null;
-		sbyte* pRegPathu = null;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegVal != null && pRegPath != null && pRegKey != null)
 		{
 			flag = true;
-			hKeyu = hKey;
-			pRegKeyu = pRegKey;
-			pRegPathu = pRegPath;
 		}
 		else
 		{
@@ -1760,13 +1732,12 @@ internal partial class Module1
 		}
 		if (flag)
 		{
-			flag = Module1.LSRegSetValue(pLSReg, hKeyu, pRegPathu, pRegKeyu, (byte*)pRegVal, 1u, 0u, false, 0u);
+			flag = Module1.LSRegSetValue(pLSReg, hKey, pRegPath, pRegKey, (byte*)pRegVal, 1u, 0u, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		bool result = flag;
-		return result;
+		return flag;
 	}
 }
