@@ -1364,12 +1364,12 @@ internal partial class Module1
 
 	internal unsafe static HWND__* LSGetAltGaugeWnd(TLSOwner* pLSOwner)
 	{
-		HWND__* hWNDP = null;
+		HWND__* hWnd = null;
 		if (pLSOwner != null && *((int*)pLSOwner + 9) != 0 && Module1.IsWindow((HWND__*)(*((int*)pLSOwner + 9))) != 0)
 		{
-			hWNDP = (HWND__*)(*((int*)pLSOwner + 9));
+			hWnd = (HWND__*)(*((int*)pLSOwner + 9));
 		}
-		return hWNDP;
+		return hWnd;
 	}
 
 	internal unsafe static TLSFilAttr* InitFilAttr(TLSFilAttr* pThis)
@@ -1616,17 +1616,17 @@ internal partial class Module1
 
 	internal unsafe static void* TryConnectPipeOn(sbyte* pPipeName, _SECURITY_ATTRIBUTES* pSec)
 	{
-		bool flag = true;
+		bool bOk = true;
 		void* result = null;
 		if (pPipeName != null)
 		{
-			flag = true;
+			bOk = true;
 		}
 		else
 		{
-			flag = false;
+			bOk = false;
 		}
-		if (flag)
+		if (bOk)
 		{
 			result = Module1.CreateNamedPipeA(pPipeName, 3u, 0u, 255u, 16376u, 16376u, 0u, pSec);
 		}
@@ -1636,108 +1636,108 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoRmvRegKey(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegKey)
 	{
-		bool flag = true;
+		bool bOk = true;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegKey != null && *pRegKey != 0)
 		{
-			flag = true;
+			bOk = true;
 		}
 		else
 		{
-			flag = false;
+			bOk = false;
 		}
-		if (flag)
+		if (bOk)
 		{
 			pLSReg = Module1.GetTLSReg(pLSOwner);
 			if (pLSReg != null)
 			{
-				flag = true;
+				bOk = true;
 			}
 			else
 			{
-				flag = false;
+				bOk = false;
 			}
 		}
-		if (flag)
+		if (bOk)
 		{
-			flag = Module1.LSRegDeleteKey(pLSReg, hKey, pRegKey, false, 0u);
+			bOk = Module1.LSRegDeleteKey(pLSReg, hKey, pRegKey, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		return flag;
+		return bOk;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoRmvRegVal(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegKey, sbyte* pRegVal)
 	{
-		bool flag = true;
+		bool bOk = true;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegKey != null && pRegVal != null && *pRegKey != 0)
 		{
-			flag = true;
+			bOk = true;
 		}
 		else
 		{
-			flag = false;
+			bOk = false;
 		}
-		if (flag)
+		if (bOk)
 		{
 			pLSReg = Module1.GetTLSReg(pLSOwner);
 			if (pLSReg != null)
 			{
-				flag = true;
+				bOk = true;
 			}
 			else
 			{
-				flag = false;
+				bOk = false;
 			}
 		}
-		if (flag)
+		if (bOk)
 		{
-			flag = Module1.LSRegDeleteValue(pLSReg, hKey, pRegKey, pRegVal, false, 0u);
+			bOk = Module1.LSRegDeleteValue(pLSReg, hKey, pRegKey, pRegVal, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		return flag;
+		return bOk;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool DoSetRegKey(TLSOwner* pLSOwner, HKEY__* hKey, sbyte* pRegVal, sbyte* pRegPath, sbyte* pRegKey)
 	{
-		bool flag = true;
+		bool bOk = true;
 		TLSReg* pLSReg = null;
 		if (hKey != null && pRegVal != null && pRegPath != null && pRegKey != null)
 		{
-			flag = true;
+			bOk = true;
 		}
 		else
 		{
-			flag = false;
+			bOk = false;
 		}
-		if (flag)
+		if (bOk)
 		{
 			pLSReg = Module1.GetTLSReg(pLSOwner);
 			if (pLSReg != null)
 			{
-				flag = true;
+				bOk = true;
 			}
 			else
 			{
-				flag = false;
+				bOk = false;
 			}
 		}
-		if (flag)
+		if (bOk)
 		{
-			flag = Module1.LSRegSetValue(pLSReg, hKey, pRegPath, pRegKey, (byte*)pRegVal, 1u, 0u, false, 0u);
+			bOk = Module1.LSRegSetValue(pLSReg, hKey, pRegPath, pRegKey, (byte*)pRegVal, 1u, 0u, false, 0u);
 		}
 		if (pLSReg != null)
 		{
 			Module1.ReleaseTLSReg(pLSReg);
 		}
-		return flag;
+		return bOk;
 	}
 }
